@@ -22,7 +22,7 @@ namespace ExecuterCleaner
 				{
 					// A non-numeric file name fails here and falls to the last catch, keeping the
 					// file.
-					using Process proc = System.Diagnostics.Process.GetProcessById( int.Parse(file) );
+					using Process proc = Process.GetProcessById( int.Parse(file) );
 
 					if( proc.ProcessName.Equals( "ReportingAgent" )
 						|| proc.ProcessName.Equals( "ReportingExecutor" ) )
